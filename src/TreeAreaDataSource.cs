@@ -21,34 +21,34 @@ namespace SLAppTest1
             // Order of Add calls sets display order.
             base.Add(treeArea);
             battery = new Battery("batteryList A-A");
-            treeArea.batteryList.Add(battery);
-            battery.wellList.Add(new Well("wellList I A-A"));
-            battery.wellList.Add(new Well("wellList II A-A"));
-            battery.wellList.Add(new Well("wellList III A-A"));
-            battery.wellList.Add(new Well("wellList IV A-A"));
-            battery.wellList.Add(new Well("wellList V A-A"));
+            treeArea.battery.Add(battery);
+            battery.well.Add(new Well("wellList I A-A"));
+            battery.well.Add(new Well("wellList II A-A"));
+            battery.well.Add(new Well("wellList III A-A"));
+            battery.well.Add(new Well("wellList IV A-A"));
+            battery.well.Add(new Well("wellList V A-A"));
             
             battery = new Battery("batteryList A-B");
-            treeArea.batteryList.Add(battery);
-            battery.wellList.Add(new Well("wellList Blue A-B"));
-            battery.wellList.Add(new Well("wellList Red A-B"));
-            battery.wellList.Add(new Well("wellList Yellow A-B"));
-            battery.wellList.Add(new Well("wellList Green A-B"));
-            battery.wellList.Add(new Well("wellList Orange A-B"));
+            treeArea.battery.Add(battery);
+            battery.well.Add(new Well("wellList Blue A-B"));
+            battery.well.Add(new Well("wellList Red A-B"));
+            battery.well.Add(new Well("wellList Yellow A-B"));
+            battery.well.Add(new Well("wellList Green A-B"));
+            battery.well.Add(new Well("wellList Orange A-B"));
 
             treeArea = new TreeArea("TreeArea B");
             base.Add(treeArea);
             battery = new Battery("batteryList B-A");
-            treeArea.batteryList.Add(battery);
-            battery.wellList.Add(new Well("wellList 1 B-A"));
-            battery.wellList.Add(new Well("wellList 2 B-A"));
-            battery.wellList.Add(new Well("wellList 3 B-A"));
+            treeArea.battery.Add(battery);
+            battery.well.Add(new Well("wellList 1 B-A"));
+            battery.well.Add(new Well("wellList 2 B-A"));
+            battery.well.Add(new Well("wellList 3 B-A"));
 
             battery = new Battery("batteryList B-B");
-            treeArea.batteryList.Add(battery);
-            battery.wellList.Add(new Well("wellList Diamond B-B"));
-            battery.wellList.Add(new Well("wellList Heart B-B"));
-            battery.wellList.Add(new Well("wellList Club B-B"));
+            treeArea.battery.Add(battery);
+            battery.well.Add(new Well("wellList Diamond B-B"));
+            battery.well.Add(new Well("wellList Heart B-B"));
+            battery.well.Add(new Well("wellList Club B-B"));
 
         }
     }
